@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Utility.ResourceSystem;
 using FairyGUI;
+using FairyGUI.Utils;
 using UnityEngine;
 
 
@@ -32,7 +33,17 @@ namespace Utility.FairyGUI
         public static void InitUi(SystemLanguage language = SystemLanguage.Unknown,
             params string[] packageNames)
         {
-           
+            DisposeUiPackage();
+            if (language != SystemLanguage.Unknown)
+            {
+                var languagePack = Resources.Load<TextAsset>(
+                    PathUtility.Combine(Setting.ResourcePath_UILanguagePacks, language.ToString()));
+                UIPackage.SetStringsSource(new XML(languagePack.text));
+            }
+            foreach (var name in packageNames)
+            {
+                AddUIPackage(name);
+            }
         }
 
         //..方法
